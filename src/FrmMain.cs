@@ -354,6 +354,7 @@ namespace EvdaNor
             btnInstall.PressedImage = Properties.Resources.btn_run_pressed;
             // The next click now starts the installed program.
             btnInstall.Tag = 2;
+            btnInstall.Visible = true;
             customProgressBar1.Visible = false;
         }
         #endregion
