@@ -17,7 +17,6 @@ namespace EvdaNor.UserControls
         {
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
             this.TextAlign = ContentAlignment.MiddleCenter;
-            this.Cursor = Cursors.Hand;
         }
         #endregion
 
