@@ -238,27 +238,29 @@ namespace EvdaNor
                             !File.Exists(extractPath + directoryName + fileName)  //不存在
                         )
                         {
-                            FileStream fs = File.Create(extractPath + directoryName + fileName);
-                            int size = 2048;
-                            byte[] data = new byte[2048];
-
-                            // Copies the current entry in 2048-byte chunks until Read returns 0 at
-                            // its end.
-                            while (true)
+                            using (FileStream fs = File.Create(extractPath + directoryName + fileName))
                             {
-                                size = zipInputStream.Read(data, 0, data.Length);
+                                int size = 2048;
+                                byte[] data = new byte[2048];
 
-                                if (size > 0)
+                                // Copies the current entry in 2048-byte chunks until Read returns 0 at
+                                // its end.
+                                while (true)
                                 {
-                                    fs.Write(data, 0, size);
+                                    size = zipInputStream.Read(data, 0, data.Length);
+
+                                    if (size > 0)
+                                    {
+                                        fs.Write(data, 0, size);
+                                    }
+                                    else
+                                    {
+                                        break;
+                                    }
                                 }
-                                else
-                                {
-                                    break;
-                                }
+
+                                fs.Close();
                             }
-
-                            fs.Close();
                         }
                     }
                     catch (ZipException ex)
@@ -337,6 +339,17 @@ namespace EvdaNor
 
         private void bgWorkerUnZip_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // An extraction error ends the install here: no shortcut, and the path and install button come back for a retry.
+            if (e.Error != null)
+            {
+                MessageBox.Show("安装失败：" + e.Error.Message, "错误消息", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                btnInstall.Visible = true;
+                customProgressBar1.Visible = false;
+                lblStatus.Visible = false;
+                label1_Click(sender, e);
+                return;
+            }
+
             //创建启动快捷方式
             string executableFullName = Path.Combine(txtInstallPath.Text.Trim(), executableName);
             string workingDirectory = txtInstallPath.Text.Trim();

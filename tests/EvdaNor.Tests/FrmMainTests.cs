@@ -106,6 +106,36 @@ namespace EvdaNor.Tests
             ImageButton btnInstall = Get<ImageButton>(form, "btnInstall");
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 
+            // A folder in the executable's place makes the extraction fail: the error box is closed,
+            // no shortcut is made and the install button comes back.
+            Directory.CreateDirectory(Path.Combine(installPath, "BRADARA.ToolBox.exe"));
+            string error = null;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
+            closer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms)
+                {
+                    if (box != form)
+                    {
+                        error = box.Text;
+                        box.Close();
+                        break;
+                    }
+                }
+            };
+            Call(form, "btnInstall_Click", btnInstall, EventArgs.Empty);
+            for (int i = 0; i < 600 && !btnInstall.Visible; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            closer.Dispose();
+
+            Assert.Equal("错误消息", error);
+            Assert.Equal(1, Convert.ToInt32(btnInstall.Tag));
+            Assert.False(File.Exists(Path.Combine(folder, "Desktop", "知舟优店通.lnk")));
+
+            Directory.Delete(Path.Combine(installPath, "BRADARA.ToolBox.exe"));
             Call(form, "btnInstall_Click", btnInstall, EventArgs.Empty);
             for (int i = 0; i < 600 && Convert.ToInt32(btnInstall.Tag) != 2; i++)
             {
