@@ -339,7 +339,8 @@ namespace EvdaNor
 
         private void bgWorkerUnZip_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // An extraction error ends the install here: no shortcut, and the path and install button come back for a retry.
+            // An extraction error ends the install here: no shortcut, and the path and install button
+            // come back for a retry.
             if (e.Error != null)
             {
                 MessageBox.Show("安装失败：" + e.Error.Message, "错误消息", MessageBoxButtons.OK, MessageBoxIcon.Error);
