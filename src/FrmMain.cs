@@ -212,12 +212,12 @@ namespace EvdaNor
 
             int index = 0;
 
-            ZipEntry zipEntity;
-            while ((zipEntity = zipInputStream.GetNextEntry()) != null)
+            ZipEntry zipEntry;
+            while ((zipEntry = zipInputStream.GetNextEntry()) != null)
             {
                 string directoryName = "";
                 string pathToZip = "";
-                pathToZip = zipEntity.Name;
+                pathToZip = zipEntry.Name;
 
                 if (!string.IsNullOrEmpty(pathToZip))
                 {
