@@ -216,8 +216,7 @@ namespace EvdaNor
             while ((zipEntry = zipInputStream.GetNextEntry()) != null)
             {
                 string directoryName = "";
-                string pathToZip = "";
-                pathToZip = zipEntry.Name;
+                string pathToZip = zipEntry.Name;
 
                 if (!string.IsNullOrEmpty(pathToZip))
                 {
@@ -241,7 +240,7 @@ namespace EvdaNor
                             using (FileStream fs = File.Create(extractPath + directoryName + fileName))
                             {
                                 int size = 2048;
-                                byte[] data = new byte[2048];
+                                byte[] data = new byte[size];
 
                                 // Copies the current entry in 2048-byte chunks until Read returns 0 at
                                 // its end.
@@ -334,7 +333,7 @@ namespace EvdaNor
             int zipFileCount = Convert.ToInt32(e.UserState);
 
             // Example: entry 45 of 180 gives 100*45/180 = 25.
-            customProgressBar1.Value = (int)((100 * e.ProgressPercentage) / zipFileCount);
+            customProgressBar1.Value = (100 * e.ProgressPercentage) / zipFileCount;
         }
 
         private void bgWorkerUnZip_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
